@@ -14,6 +14,7 @@ namespace LandaLin
     public class BaseTemplate : Form
     {
         private Button Account_base_btn;
+        private Button Bank_base_btn;
         private Button Expenditure_base_btn;
         private Button Product_base_btn;
         private Button Purchase_base_btn;
@@ -32,6 +33,7 @@ namespace LandaLin
         private SaveFileDialog saveFileDialog1;
         private ToolStripMenuItem restoreToolStripMenuItem;
         private ToolStripMenuItem salesReturnToolStripMenuItem;
+        protected cheCker cheCker = new cheCker();
         public BaseTemplate()
         {
             this.InitializeComponent();
@@ -182,6 +184,7 @@ namespace LandaLin
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BaseTemplate));
             this.panel1 = new System.Windows.Forms.Panel();
+            this.Bank_base_btn = new System.Windows.Forms.Button();
             this.Expenditure_base_btn = new System.Windows.Forms.Button();
             this.Stock_base_btn = new System.Windows.Forms.Button();
             this.Account_base_btn = new System.Windows.Forms.Button();
@@ -204,6 +207,7 @@ namespace LandaLin
             base.SuspendLayout();
             this.panel1.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.panel1.Controls.Add(this.Bank_base_btn);
             this.panel1.Controls.Add(this.Expenditure_base_btn);
             this.panel1.Controls.Add(this.Stock_base_btn);
             this.panel1.Controls.Add(this.Account_base_btn);
@@ -216,11 +220,20 @@ namespace LandaLin
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(100, 0x21a);
             this.panel1.TabIndex = 0;
+            this.Bank_base_btn.Dock = System.Windows.Forms.DockStyle.Top;
+            this.Bank_base_btn.Location = new System.Drawing.Point(0, 0x1ce);
+            this.Bank_base_btn.Name = "Bank_base_btn";
+            this.Bank_base_btn.Size = new System.Drawing.Size(0x60, 0x42);
+            this.Bank_base_btn.TabIndex = 12;
+            this.Bank_base_btn.Text = "Bank";
+            this.Bank_base_btn.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.Bank_base_btn.UseVisualStyleBackColor = true;
+            this.Bank_base_btn.Click += new EventHandler(this.Bank_base_btn_Click);
             this.Expenditure_base_btn.Dock = System.Windows.Forms.DockStyle.Top;
             this.Expenditure_base_btn.Image = (Image)resources.GetObject("Expenditure_base_btn.Image");
             this.Expenditure_base_btn.Location = new System.Drawing.Point(0, 0x1c8);
             this.Expenditure_base_btn.Name = "Expenditure_base_btn";
-            this.Expenditure_base_btn.Size = new System.Drawing.Size(0x60, 0x4c);
+            this.Expenditure_base_btn.Size = new System.Drawing.Size(0x60, 0x42);
             this.Expenditure_base_btn.TabIndex = 11;
             this.Expenditure_base_btn.Text = "Expenditure";
             this.Expenditure_base_btn.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -231,7 +244,7 @@ namespace LandaLin
             this.Stock_base_btn.Image = (Image)resources.GetObject("Stock_base_btn.Image");
             this.Stock_base_btn.Location = new System.Drawing.Point(0, 380);
             this.Stock_base_btn.Name = "Stock_base_btn";
-            this.Stock_base_btn.Size = new System.Drawing.Size(0x60, 0x4c);
+            this.Stock_base_btn.Size = new System.Drawing.Size(0x60, 0x42);
             this.Stock_base_btn.TabIndex = 10;
             this.Stock_base_btn.Text = "Stock";
             this.Stock_base_btn.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -242,7 +255,7 @@ namespace LandaLin
             this.Account_base_btn.Image = (Image)resources.GetObject("Account_base_btn.Image");
             this.Account_base_btn.Location = new System.Drawing.Point(0, 304);
             this.Account_base_btn.Name = "Account_base_btn";
-            this.Account_base_btn.Size = new System.Drawing.Size(0x60, 0x4c);
+            this.Account_base_btn.Size = new System.Drawing.Size(0x60, 0x42);
             this.Account_base_btn.TabIndex = 6;
             this.Account_base_btn.Text = "Accounts";
             this.Account_base_btn.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -255,7 +268,7 @@ namespace LandaLin
             this.Sales_base_btn.Image = (Image)resources.GetObject("Sales_base_btn.Image");
             this.Sales_base_btn.Location = new System.Drawing.Point(0, 0xe4);
             this.Sales_base_btn.Name = "Sales_base_btn";
-            this.Sales_base_btn.Size = new System.Drawing.Size(0x60, 0x4c);
+            this.Sales_base_btn.Size = new System.Drawing.Size(0x60, 0x42);
             this.Sales_base_btn.TabIndex = 4;
             this.Sales_base_btn.Text = "Sales";
             this.Sales_base_btn.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -268,7 +281,7 @@ namespace LandaLin
             this.Product_base_btn.Image = (Image)resources.GetObject("Product_base_btn.Image");
             this.Product_base_btn.Location = new System.Drawing.Point(0, 0x98);
             this.Product_base_btn.Name = "Product_base_btn";
-            this.Product_base_btn.Size = new System.Drawing.Size(0x60, 0x4c);
+            this.Product_base_btn.Size = new System.Drawing.Size(0x60, 0x42);
             this.Product_base_btn.TabIndex = 3;
             this.Product_base_btn.Text = "Product";
             this.Product_base_btn.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -279,7 +292,7 @@ namespace LandaLin
             this.Vendor_base_btn.Image = (Image)resources.GetObject("Vendor_base_btn.Image");
             this.Vendor_base_btn.Location = new System.Drawing.Point(0, 0x4c);
             this.Vendor_base_btn.Name = "Vendor_base_btn";
-            this.Vendor_base_btn.Size = new System.Drawing.Size(0x60, 0x4c);
+            this.Vendor_base_btn.Size = new System.Drawing.Size(0x60, 0x42);
             this.Vendor_base_btn.TabIndex = 2;
             this.Vendor_base_btn.Text = "Vendor";
             this.Vendor_base_btn.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -292,7 +305,7 @@ namespace LandaLin
             this.Purchase_base_btn.Image = (Image)resources.GetObject("Purchase_base_btn.Image");
             this.Purchase_base_btn.Location = new System.Drawing.Point(0, 0);
             this.Purchase_base_btn.Name = "Purchase_base_btn";
-            this.Purchase_base_btn.Size = new System.Drawing.Size(0x60, 0x4c);
+            this.Purchase_base_btn.Size = new System.Drawing.Size(0x60, 0x42);
             this.Purchase_base_btn.TabIndex = 1;
             this.Purchase_base_btn.Text = "Purchase";
             this.Purchase_base_btn.TextAlign = System.Drawing.ContentAlignment.TopCenter;

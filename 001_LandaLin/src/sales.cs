@@ -6,7 +6,7 @@ namespace LandaLin
     using System.Drawing;
     using System.Windows.Forms;
     using LandaLin.controlls;
-    using posLibrary.utility;
+    using static posLibrary.utility;
 
     public class sales : BaseTemplate
     {

@@ -2464,9 +2464,8 @@ namespace posLibrary
                     cmd.Connection = connection;
                     conOpener();
                     // A bit column comes back as a bool whose text is True or False, and that text
-                    // is parsed back. When no product has this id the scalar is null, and ToString
-                    // throws.
-                    bool value = bool.Parse(cmd.ExecuteScalar().ToString());
+                    // is parsed back. When no product has this id the scalar is null, which is false.
+                    bool value = Convert.ToBoolean(cmd.ExecuteScalar());
                     conCloser();
                     return value;
                 }

@@ -1,0 +1,6 @@
+namespace LandaLin
+{
+    public class Accounts : BaseTemplate
+    {
+    }
+}

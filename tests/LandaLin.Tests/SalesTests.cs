@@ -1,0 +1,92 @@
+namespace LandaLin.Tests
+{
+    using System;
+    using System.Data;
+    using System.Linq;
+    using System.Windows.Forms;
+    using LandaLin.controlls;
+    using Xunit;
+    using static posLibrary.utility;
+
+    public class SalesTests
+    {
+        private static void Pick(ComboBox comboBox, string text)
+        {
+            comboBox.SelectedIndex = -1;
+            comboBox.SelectedIndex = comboBox.FindStringExact(text);
+        }
+
+        private static void Add(sales screen, string brand, string name, string serials, string quantity, string price)
+        {
+            Screens.Get<ComboBox>(screen, "brandComboBox").Text = brand;
+            Pick(Screens.Get<ComboBox>(screen, "comboBoxProduct_name"), name);
+            Screens.Get<TextBox>(screen, "IMEITextBox").Text = serials;
+            Screens.Get<TextBox>(screen, "quantityTextBox").Text = quantity;
+            Screens.Get<TextBox>(screen, "priceTextBox").Text = price;
+            Screens.Field<CustomControlForItems>(screen, "userControl1").buttonADD.PerformClick();
+        }
+
+        [Fact]
+        public void SaleIsSavedAndFoundUnderOldInvoice()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string[] products = Screens.Stocked(tag, "A" + tag, "B" + tag);
+            sales screen = Screens.Open(new sales());
+            Add(screen, "Brand" + tag, products[0], "A" + tag + ",B" + tag, "1", "150");
+            Assert.True(Screens.Get<TextBox>(screen, "IMEITextBox").Enabled);
+            Add(screen, "Brand" + tag, products[1], "", "2", "10");
+            Assert.False(Screens.Get<TextBox>(screen, "IMEITextBox").Enabled);
+            Assert.Equal("320", Screens.Get<TextBox>(screen, "totalPriceTextBox").Text);
+
+            Screens.Get<ComboBox>(screen, "customerNameComboBox").Text = "Customer " + tag;
+            Screens.Get<TextBox>(screen, "paidTextBox").Text = "300";
+            Assert.Equal("20", Screens.Get<TextBox>(screen, "dueTextBox").Text);
+            Assert.Equal(new[] { "Data saved!" }, Screens.Messages(() => Screens.Field<CustomControlForItems>(screen, "userControl1").buttonSave.PerformClick()).Select(m => m.Trim()));
+
+            Screens.Get<TabControl>(screen, "InvoiceTabPage").SelectedIndex = 1;
+            Screens.Get<TextBox>(screen, "textBoxSearch").Text = "Customer " + tag;
+            Screens.Click(screen, "buttonSearch");
+            Assert.Equal("Customer " + tag, Screens.Get<TextBox>(screen, "textBoxCustomerName").Text);
+            Assert.Equal("320", Screens.Get<TextBox>(screen, "textBoxInvTotalPrice").Text);
+            CustomControlForItems old = Screens.Field<CustomControlForItems>(screen, "userControl2");
+            DataTable lines = (DataTable)Screens.Get<DataGridView>(old, "dataGridViewItems").DataSource;
+            Assert.Equal(new[] { products[1] + " 2", products[0] + " 2" }, lines.Rows.Cast<DataRow>().Select(r => r["product_name"] + " " + r["qty"]).OrderBy(s => s));
+            DataTable serials = (DataTable)Screens.Get<DataGridView>(old, "dataGridViewIMEI").DataSource;
+            Assert.Equal(new[] { "A" + tag, "B" + tag }, serials.Rows.Cast<DataRow>().Select(r => r["IMEI"].ToString()).OrderBy(s => s));
+            Assert.Equal(0, new executables().getProductInfoByIMEInotSold("A" + tag).tableResult.Rows.Count);
+            screen.Close();
+        }
+
+        [Fact]
+        public void UnknownSerialAndBlankCustomerAreRefused()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string[] products = Screens.Stocked(tag, "C" + tag);
+            sales screen = Screens.Open(new sales());
+            Screens.Get<ComboBox>(screen, "brandComboBox").Text = "no such brand";
+            Pick(Screens.Get<ComboBox>(screen, "comboBoxProduct_name"), products[0]);
+            Assert.False(Screens.Get<TextBox>(screen, "IMEITextBox").Enabled);
+
+            Assert.Contains("X" + tag, Screens.Messages(() => Add(screen, "Brand" + tag, products[0], "C" + tag + ",X" + tag, "1", "150")).Single());
+            Assert.Equal("", Screens.Get<TextBox>(screen, "textBoxTotal").Text);
+
+            Add(screen, "Brand" + tag, products[0], "C" + tag, "1", "150");
+            Screens.Get<ComboBox>(screen, "customerNameComboBox").Text = " ";
+            Assert.Equal(new[] { "invalid value!" }, Screens.Messages(() => Screens.Field<CustomControlForItems>(screen, "userControl1").buttonSave.PerformClick()).Select(m => m.Trim()));
+            Assert.Equal(1, new executables().getProductInfoByIMEInotSold("C" + tag).tableResult.Rows.Count);
+            screen.Close();
+        }
+
+        [Fact]
+        public void ReportHoldsEveryTableAndAddedRetailerIsACustomer()
+        {
+            string name = "Walk-in " + Guid.NewGuid();
+            new executables().addRetailer(name, " Lane 2 ", "0200");
+            Assert.Contains(name, new fillups().fillUpCustomer().tableResult.Rows.Cast<DataRow>().Select(r => r["retailer_name"].ToString()));
+            DataSet report = new executables().reportQuery();
+            Assert.Equal(15, report.Tables.Count);
+            Assert.All(report.Tables.Cast<DataTable>(), t => Assert.NotEmpty(t.Columns));
+            Assert.Contains(report.Tables["retailer"].Rows.Cast<DataRow>(), r => r["retailer_name"].ToString() == name && r["retailer_address"].ToString() == "Lane 2");
+        }
+    }
+}

@@ -1,0 +1,94 @@
+namespace LandaLin.Tests
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Linq;
+    using System.Reflection;
+    using System.Windows.Forms;
+    using static posLibrary.utility;
+
+    /// <summary>
+    /// Drives the forms as a user does: controls found by name, clicks, and message boxes closed
+    /// by a timer, their texts kept.
+    /// </summary>
+    internal static class Screens
+    {
+        public static T Get<T>(Control root, string name) where T : class
+        {
+            return (T)(object)root.Controls.Find(name, true)[0];
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Click(Control root, string name)
+        {
+            Get<Button>(root, name).PerformClick();
+        }
+
+        /// <summary>
+        /// Runs the action; each message box it opens is closed and its text returned.
+        /// </summary>
+        public static List<string> Messages(Action action)
+        {
+            List<string> texts = new List<string>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    texts.Add(string.Join(" ", box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box))));
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return texts;
+        }
+
+        public static T Open<T>(T form) where T : Form
+        {
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>
+        /// A product with serials and one without, both bought from a new vendor: the serials
+        /// given, and ten of the other. Returns the two product names.
+        /// </summary>
+        public static string[] Stocked(string tag, params string[] serials)
+        {
+            executables executables = new executables();
+            string phone = "Phone " + tag, cable = "Cable " + tag;
+            executables.addNewProduct(phone, "Mobile", "Brand" + tag, 100, true);
+            executables.addNewProduct(cable, "Accessory", "Brand" + tag, 5, false);
+            executables.addVendor("Vendor " + tag, "Road 1", "0100");
+            DataTable lines = new DataTable(), imeis = new DataTable();
+            lines.Columns.Add("product_id");
+            lines.Columns.Add("qty");
+            lines.Columns.Add("unit_price");
+            imeis.Columns.Add("product_id");
+            imeis.Columns.Add("IMEI");
+            int phoneId = executables.GetProductIdByBrandAndName("Brand" + tag, phone);
+            lines.Rows.Add(phoneId, serials.Length, 80);
+            lines.Rows.Add(executables.GetProductIdByBrandAndName("Brand" + tag, cable), 10, 3);
+            foreach (string serial in serials)
+            {
+                imeis.Rows.Add(phoneId, serial);
+            }
+            executables.MakePurcHase("Vendor " + tag, "CH-" + tag, serials.Length * 80 + 30, new posLibrary.cheCker().getDateTime(), 0, lines, imeis);
+            return new[] { phone, cable };
+        }
+    }
+}
