@@ -9,11 +9,6 @@ namespace LandaLin.Tests
 
     public class ProductTests
     {
-        private static DataTable Grid(Form screen, string name)
-        {
-            return (DataTable)Screens.Get<DataGridView>(screen, name).DataSource;
-        }
-
         private static void Fill(Product screen, string name, string brand, string price)
         {
             Screens.Get<TextBox>(screen, "textBoxProductName").Text = name;
@@ -38,18 +33,18 @@ namespace LandaLin.Tests
             Assert.Equal(new[] { "invalid value!" }, Screens.Messages(() => Screens.Click(screen, "buttonAdd")).Select(m => m.Trim()));
 
             Screens.Get<TextBox>(screen, "textBoxSearch").Text = "Alpha " + tag;
-            Assert.Single(Grid(screen, "dataGridViewProducts").Rows);
+            Assert.Single(Screens.Grid(screen, "dataGridViewProducts").Rows);
             Assert.Equal("Alpha " + tag, Screens.Get<TextBox>(screen, "textBoxProductName").Text);
             Assert.True(Screens.Get<CheckBox>(screen, "checkBoxHasSerial").Checked);
 
             Screens.Get<TextBox>(screen, "textBoxPrice").Text = "130";
             Screens.Click(screen, "buttonUpdate");
-            Assert.Equal("130", Grid(screen, "dataGridViewProducts").Rows[0]["price_selling"].ToString());
+            Assert.Equal("130", Screens.Grid(screen, "dataGridViewProducts").Rows[0]["price_selling"].ToString());
 
             Screens.Click(screen, "buttonDelete");
-            Assert.Empty(Grid(screen, "dataGridViewProducts").Rows);
+            Assert.Empty(Screens.Grid(screen, "dataGridViewProducts").Rows);
             Screens.Get<TextBox>(screen, "textBoxSearch").Text = tag;
-            Assert.Equal(new[] { "Beta " + tag }, Grid(screen, "dataGridViewProducts").Rows.Cast<DataRow>().Select(r => r["product_name"].ToString()));
+            Assert.Equal(new[] { "Beta " + tag }, Screens.Grid(screen, "dataGridViewProducts").Rows.Cast<DataRow>().Select(r => r["product_name"].ToString()));
             screen.Close();
         }
 
@@ -61,7 +56,7 @@ namespace LandaLin.Tests
             FindProduct screen = Screens.Open(new FindProduct());
             Screens.Get<TextBox>(screen, "textBoxSearch").Text = "F" + tag;
             Screens.Click(screen, "buttonSearch");
-            DataRow row = Grid(screen, "dataGridViewHistory").Rows.Cast<DataRow>().Single();
+            DataRow row = Screens.Grid(screen, "dataGridViewHistory").Rows.Cast<DataRow>().Single();
             Assert.Equal("Vendor " + tag, row["vendor_name"]);
             Assert.Equal("CH-" + tag, row["challan_no"]);
             Assert.Equal(DBNull.Value, row["CustomerName"]);
@@ -80,7 +75,7 @@ namespace LandaLin.Tests
 
             Screens.Get<TextBox>(screen, "textBoxSearch").Text = "Buyer " + tag;
             Screens.Click(screen, "buttonSearch");
-            row = Grid(screen, "dataGridViewHistory").Rows.Cast<DataRow>().Single();
+            row = Screens.Grid(screen, "dataGridViewHistory").Rows.Cast<DataRow>().Single();
             Assert.Equal("F" + tag, row["Purchased_Serial"]);
             Assert.Equal("INV" + tag, row["invoice_no"]);
             Assert.Equal("Buyer " + tag, row["CustomerName"]);

@@ -10,16 +10,10 @@ namespace LandaLin.Tests
 
     public class SalesTests
     {
-        private static void Pick(ComboBox comboBox, string text)
-        {
-            comboBox.SelectedIndex = -1;
-            comboBox.SelectedIndex = comboBox.FindStringExact(text);
-        }
-
         private static void Add(sales screen, string brand, string name, string serials, string quantity, string price)
         {
             Screens.Get<ComboBox>(screen, "brandComboBox").Text = brand;
-            Pick(Screens.Get<ComboBox>(screen, "comboBoxProduct_name"), name);
+            Screens.Pick(Screens.Get<ComboBox>(screen, "comboBoxProduct_name"), name);
             Screens.Get<TextBox>(screen, "IMEITextBox").Text = serials;
             Screens.Get<TextBox>(screen, "quantityTextBox").Text = quantity;
             Screens.Get<TextBox>(screen, "priceTextBox").Text = price;
@@ -64,7 +58,7 @@ namespace LandaLin.Tests
             string[] products = Screens.Stocked(tag, "C" + tag);
             sales screen = Screens.Open(new sales());
             Screens.Get<ComboBox>(screen, "brandComboBox").Text = "no such brand";
-            Pick(Screens.Get<ComboBox>(screen, "comboBoxProduct_name"), products[0]);
+            Screens.Pick(Screens.Get<ComboBox>(screen, "comboBoxProduct_name"), products[0]);
             Assert.False(Screens.Get<TextBox>(screen, "IMEITextBox").Enabled);
 
             Assert.Contains("X" + tag, Screens.Messages(() => Add(screen, "Brand" + tag, products[0], "C" + tag + ",X" + tag, "1", "150")).Single());

@@ -24,6 +24,17 @@ namespace LandaLin.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        public static void Pick(ComboBox comboBox, string text)
+        {
+            comboBox.SelectedIndex = -1;
+            comboBox.SelectedIndex = comboBox.FindStringExact(text);
+        }
+
+        public static DataTable Grid(Control root, string name)
+        {
+            return (DataTable)Get<DataGridView>(root, name).DataSource;
+        }
+
         public static void Click(Control root, string name)
         {
             Get<Button>(root, name).PerformClick();
