@@ -61,17 +61,7 @@ namespace LandaLin.Tests
             Assert.Equal("CH-" + tag, row["challan_no"]);
             Assert.Equal(DBNull.Value, row["CustomerName"]);
 
-            executables executables = new executables();
-            DataTable lines = new DataTable(), serials = new DataTable();
-            lines.Columns.Add("product_id");
-            lines.Columns.Add("qty");
-            lines.Columns.Add("unit_price");
-            serials.Columns.Add("product_id");
-            serials.Columns.Add("IMEI");
-            int id = executables.GetProductIdByBrandAndName("Brand" + tag, products[0]);
-            lines.Rows.Add(id, 1, 150);
-            serials.Rows.Add(id, "F" + tag);
-            executables.MakeSale(150, 150, new posLibrary.cheCker().getDateTime(), "Buyer " + tag, "", "INV" + tag, "", false, lines, serials);
+            Screens.Sold(tag, "Buyer " + tag, 150, 0, "F" + tag);
 
             Screens.Get<TextBox>(screen, "textBoxSearch").Text = "Buyer " + tag;
             Screens.Click(screen, "buttonSearch");

@@ -101,5 +101,28 @@ namespace LandaLin.Tests
             executables.MakePurcHase("Vendor " + tag, "CH-" + tag, serials.Length * 80 + 30, new posLibrary.cheCker().getDateTime(), 0, lines, imeis);
             return new[] { phone, cable };
         }
+
+        /// <summary>
+        /// A sale, made as the sales screen saves it, of the serials of the first product of
+        /// Stocked and of a quantity of the second.
+        /// </summary>
+        public static void Sold(string tag, string customer, decimal paid, decimal cables, params string[] serials)
+        {
+            executables executables = new executables();
+            DataTable lines = new DataTable(), imeis = new DataTable();
+            lines.Columns.Add("product_id");
+            lines.Columns.Add("qty");
+            lines.Columns.Add("unit_price");
+            imeis.Columns.Add("product_id");
+            imeis.Columns.Add("IMEI");
+            int phoneId = executables.GetProductIdByBrandAndName("Brand" + tag, "Phone " + tag);
+            lines.Rows.Add(phoneId, serials.Length, 150);
+            lines.Rows.Add(executables.GetProductIdByBrandAndName("Brand" + tag, "Cable " + tag), cables, 10);
+            foreach (string serial in serials)
+            {
+                imeis.Rows.Add(phoneId, serial);
+            }
+            executables.MakeSale(serials.Length * 150 + cables * 10, paid, new posLibrary.cheCker().getDateTime(), customer, "", "INV" + tag, "", false, lines, imeis);
+        }
     }
 }

@@ -1,0 +1,83 @@
+namespace LandaLin.Tests
+{
+    using System;
+    using System.Data;
+    using System.Linq;
+    using System.Windows.Forms;
+    using Xunit;
+    using static posLibrary.utility;
+
+    public class StockTests
+    {
+        private static string Quantity(stock screen, string button, string product)
+        {
+            Screens.Click(screen, button);
+            DataRow row = Screens.Grid(screen, "dataGridViewStock").Rows.Cast<DataRow>().SingleOrDefault(r => r["product_name"].ToString() == product);
+            return row == null ? "none" : row[1].ToString();
+        }
+
+        private static string[] Serials(stock screen, string product)
+        {
+            ComboBox products = Screens.Get<ComboBox>(screen, "comboBoxProduct");
+            if (product == null)
+            {
+                products.Text = "";
+            }
+            else
+            {
+                products.SelectedIndex = products.FindStringExact(product);
+            }
+            Screens.Click(screen, "buttonSerials");
+            return Screens.Grid(screen, "dataGridViewStock").Rows.Cast<DataRow>().Select(r => r["Serial_No"].ToString()).OrderBy(s => s).ToArray();
+        }
+
+        [Fact]
+        public void StockShowsOnHandReceivedSoldSerialsAndRemoval()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string[] products = Screens.Stocked(tag, "S1" + tag, "S2" + tag);
+            Screens.Sold(tag, "Buyer " + tag, 0, 3, "S1" + tag);
+            stock screen = Screens.Open(new stock());
+            Assert.Equal("1", Quantity(screen, "buttonOnHand", products[0]));
+            Assert.Equal("7", Quantity(screen, "buttonOnHand", products[1]));
+            Assert.Equal("10", Quantity(screen, "buttonReceived", products[1]));
+            Assert.Equal("3", Quantity(screen, "buttonSold", products[1]));
+            Assert.Equal("none", Quantity(screen, "buttonSold", "Phone no such"));
+
+            Assert.Equal(new[] { "S2" + tag }, Serials(screen, products[0]));
+            Assert.Contains("S2" + tag, Serials(screen, null));
+            Assert.DoesNotContain("S1" + tag, Serials(screen, null));
+
+            Screens.Get<ComboBox>(screen, "comboBoxProduct").SelectedIndex = Screens.Get<ComboBox>(screen, "comboBoxProduct").FindStringExact(products[1]);
+            Screens.Get<TextBox>(screen, "textBoxQuantity").Text = "2";
+            Screens.Click(screen, "buttonRemove");
+            Assert.Equal("5", Quantity(screen, "buttonOnHand", products[1]));
+            screen.Close();
+        }
+
+        [Fact]
+        public void ReturnedSerialGoesBackIntoStockAndCreditsTheCustomer()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string[] products = Screens.Stocked(tag, "R1" + tag);
+            Screens.Sold(tag, "Buyer " + tag, 0, 0, "R1" + tag);
+            executables executables = new executables();
+            Assert.Equal("150", executables.getAllBalanceByCustomerName("Buyer " + tag, false).tableResult.Rows[0]["total_due"].ToString());
+
+            SalesReturn screen = Screens.Open(new SalesReturn());
+            Screens.Get<TextBox>(screen, "textBoxSerial").Text = "R1" + tag;
+            Screens.Click(screen, "buttonFind");
+            Assert.Equal(products[0], Screens.Get<TextBox>(screen, "textBoxProductName").Text);
+            Assert.Equal(new[] { "Returned" }, Screens.Messages(() => Screens.Click(screen, "buttonReturn")).Select(m => m.Trim()));
+
+            int phoneId = executables.GetProductIdByBrandAndName("Brand" + tag, products[0]);
+            Assert.Equal(new[] { "R1" + tag }, executables.getDetailProductsFromStock(phoneId).tableResult.Rows.Cast<DataRow>().Select(r => r["Serial_No"].ToString()));
+            Assert.Equal("1", executables.getProductsFromStock(new posLibrary.cheCker().getDateTime()).tableResult.Rows.Cast<DataRow>().Single(r => r["product_name"].ToString() == products[0])["Quantity"].ToString());
+            Assert.Equal("0", executables.getAllBalanceByCustomerName("Buyer " + tag, false).tableResult.Rows[0]["total_due"].ToString());
+
+            Screens.Get<TextBox>(screen, "textBoxSerial").Text = "Z" + tag;
+            Assert.Contains("is not sold", Screens.Messages(() => Screens.Click(screen, "buttonReturn")).Single());
+            screen.Close();
+        }
+    }
+}
