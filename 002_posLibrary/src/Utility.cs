@@ -216,6 +216,7 @@ namespace posLibrary
                 acc.debit = debit;
                 acc.customer_name = customer_name;
                 acc.is_retailer = is_retailer;
+                acc.is_cash = is_cash;
                 if (is_cash)
                     acc.insertForDueByCash();
                 else
