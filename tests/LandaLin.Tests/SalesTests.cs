@@ -10,7 +10,7 @@ namespace LandaLin.Tests
 
     public class SalesTests
     {
-        private static void Add(sales screen, string brand, string name, string serials, string quantity, string price)
+        internal static void Add(sales screen, string brand, string name, string serials, string quantity, string price)
         {
             Screens.Get<ComboBox>(screen, "brandComboBox").Text = brand;
             Screens.Pick(Screens.Get<ComboBox>(screen, "comboBoxProduct_name"), name);
