@@ -255,6 +255,7 @@ namespace LandaLin
             this.radioButtonDeposit.AutoSize = true;
             this.radioButtonDeposit.Checked = true;
             this.radioButtonDeposit.Location = new Point(0x100, 0x16);
+            this.radioButtonDeposit.Size = new Size(0x3e, 0x11);
             this.radioButtonDeposit.Name = "radioButtonDeposit";
             this.radioButtonDeposit.TabIndex = 4;
             this.radioButtonDeposit.TabStop = true;
@@ -262,6 +263,7 @@ namespace LandaLin
             this.radioButtonDeposit.UseVisualStyleBackColor = true;
             this.radioButtonWithdraw.AutoSize = true;
             this.radioButtonWithdraw.Location = new Point(0x100, 0x30);
+            this.radioButtonWithdraw.Size = new Size(0x45, 0x11);
             this.radioButtonWithdraw.Name = "radioButtonWithdraw";
             this.radioButtonWithdraw.TabIndex = 5;
             this.radioButtonWithdraw.Text = "Withdraw";

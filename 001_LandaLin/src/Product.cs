@@ -189,6 +189,7 @@ namespace LandaLin
             this.textBoxPrice.TabIndex = 3;
             this.checkBoxHasSerial.AutoSize = true;
             this.checkBoxHasSerial.Location = new Point(0x5e, 0x81);
+            this.checkBoxHasSerial.Size = new Size(0x49, 0x11);
             this.checkBoxHasSerial.Name = "checkBoxHasSerial";
             this.checkBoxHasSerial.TabIndex = 4;
             this.checkBoxHasSerial.Text = "Has Serial";

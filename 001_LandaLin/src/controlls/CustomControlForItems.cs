@@ -161,7 +161,7 @@ namespace LandaLin.controlls
             this.dataGridViewIMEI.Location = new Point(0x1ad, 0x23);
             this.dataGridViewIMEI.Name = "dataGridViewIMEI";
             this.dataGridViewIMEI.ReadOnly = true;
-            this.dataGridViewIMEI.Size = new Size(0xf0, 0xd6);
+            this.dataGridViewIMEI.Size = new Size(0xdc, 0xd6);
             this.dataGridViewIMEI.TabIndex = 4;
             this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] { this.contextMenuRemove });
             this.contextMenuStrip1.Name = "contextMenuStrip1";
