@@ -72,7 +72,7 @@ namespace LandaLin.Tests
             Screens.Click(screen, "buttonAdd");
             DataRow row = Screens.Grid(screen, "dataGridViewExpenditure").Rows.Cast<DataRow>().Single(r => r["expense_details"].ToString() == details);
             Assert.Equal("900", row["amount"].ToString());
-            Assert.Equal(1, new executables().reportQuery().Tables["account"].Select("expenditure_id = " + row["expenditure_id"] + " and credit = 900").Length);
+            Assert.Single(new executables().reportQuery().Tables["account"].Select("expenditure_id = " + row["expenditure_id"] + " and credit = 900"));
             screen.Close();
         }
     }
