@@ -75,6 +75,29 @@ namespace LandaLin.Tests
         }
 
         /// <summary>
+        /// The lines and serials of a purchase or sale of Stocked's two products: the serials of
+        /// the first at one price, and a quantity of the second at another.
+        /// </summary>
+        private static DataTable[] Lines(string tag, decimal phonePrice, decimal cables, decimal cablePrice, string[] serials)
+        {
+            executables executables = new executables();
+            DataTable lines = new DataTable(), imeis = new DataTable();
+            lines.Columns.Add("product_id");
+            lines.Columns.Add("qty");
+            lines.Columns.Add("unit_price");
+            imeis.Columns.Add("product_id");
+            imeis.Columns.Add("IMEI");
+            int phoneId = executables.GetProductIdByBrandAndName("Brand" + tag, "Phone " + tag);
+            lines.Rows.Add(phoneId, serials.Length, phonePrice);
+            lines.Rows.Add(executables.GetProductIdByBrandAndName("Brand" + tag, "Cable " + tag), cables, cablePrice);
+            foreach (string serial in serials)
+            {
+                imeis.Rows.Add(phoneId, serial);
+            }
+            return new[] { lines, imeis };
+        }
+
+        /// <summary>
         /// A product with serials and one without, both bought from a new vendor: the serials
         /// given, and ten of the other. Returns the two product names.
         /// </summary>
@@ -85,20 +108,8 @@ namespace LandaLin.Tests
             executables.addNewProduct(phone, "Mobile", "Brand" + tag, 100, true);
             executables.addNewProduct(cable, "Accessory", "Brand" + tag, 5, false);
             executables.addVendor("Vendor " + tag, "Road 1", "0100");
-            DataTable lines = new DataTable(), imeis = new DataTable();
-            lines.Columns.Add("product_id");
-            lines.Columns.Add("qty");
-            lines.Columns.Add("unit_price");
-            imeis.Columns.Add("product_id");
-            imeis.Columns.Add("IMEI");
-            int phoneId = executables.GetProductIdByBrandAndName("Brand" + tag, phone);
-            lines.Rows.Add(phoneId, serials.Length, 80);
-            lines.Rows.Add(executables.GetProductIdByBrandAndName("Brand" + tag, cable), 10, 3);
-            foreach (string serial in serials)
-            {
-                imeis.Rows.Add(phoneId, serial);
-            }
-            executables.MakePurcHase("Vendor " + tag, "CH-" + tag, serials.Length * 80 + 30, new posLibrary.cheCker().getDateTime(), 0, lines, imeis);
+            DataTable[] tables = Lines(tag, 80, 10, 3, serials);
+            executables.MakePurcHase("Vendor " + tag, "CH-" + tag, serials.Length * 80 + 30, new posLibrary.cheCker().getDateTime(), 0, tables[0], tables[1]);
             return new[] { phone, cable };
         }
 
@@ -108,21 +119,8 @@ namespace LandaLin.Tests
         /// </summary>
         public static void Sold(string tag, string customer, decimal paid, decimal cables, params string[] serials)
         {
-            executables executables = new executables();
-            DataTable lines = new DataTable(), imeis = new DataTable();
-            lines.Columns.Add("product_id");
-            lines.Columns.Add("qty");
-            lines.Columns.Add("unit_price");
-            imeis.Columns.Add("product_id");
-            imeis.Columns.Add("IMEI");
-            int phoneId = executables.GetProductIdByBrandAndName("Brand" + tag, "Phone " + tag);
-            lines.Rows.Add(phoneId, serials.Length, 150);
-            lines.Rows.Add(executables.GetProductIdByBrandAndName("Brand" + tag, "Cable " + tag), cables, 10);
-            foreach (string serial in serials)
-            {
-                imeis.Rows.Add(phoneId, serial);
-            }
-            executables.MakeSale(serials.Length * 150 + cables * 10, paid, new posLibrary.cheCker().getDateTime(), customer, "", "INV" + tag, "", false, lines, imeis);
+            DataTable[] tables = Lines(tag, 150, cables, 10, serials);
+            new executables().MakeSale(serials.Length * 150 + cables * 10, paid, new posLibrary.cheCker().getDateTime(), customer, "", "INV" + tag, "", false, tables[0], tables[1]);
         }
     }
 }
