@@ -827,7 +827,8 @@ namespace posLibrary
             }
 
             /// <summary>
-            /// True only when the name and brand match exactly, because a missing row gives 0.
+            /// True only when the name and brand match exactly but for case, because a missing row
+            /// gives 0.
             /// </summary>
             public bool productNameExists(string product_name, string brand)
             {
@@ -1217,7 +1218,7 @@ namespace posLibrary
                     c.cmdExecuter("delete from vendor where vendor_id='" + vendor_id + "'");
                 }
                 /// <summary>
-                /// The match is exact, and the result is 0 when no vendor has this name.
+                /// The match is exact but for case, and the result is 0 when no vendor has this name.
                 /// </summary>
                 internal int GetVendorIdByName()
                 {
@@ -1290,8 +1291,8 @@ namespace posLibrary
                 }
 
                 /// <summary>
-                /// The comparison is exact and untrimmed. It returns 0 when no customer has this
-                /// name.
+                /// The comparison is exact but for case, and untrimmed. It returns 0 when no customer
+                /// has this name.
                 /// </summary>
                 internal int GetIdByName()
                 {

@@ -27,7 +27,7 @@ namespace LandaLin.Tests
             Screens.Click(screen, "buttonAdd");
             Fill(screen, "Beta " + tag, "Nova", "80");
             Screens.Click(screen, "buttonAdd");
-            Fill(screen, "Alpha " + tag, "Nova", "99");
+            Fill(screen, "ALPHA " + tag, "nova", "99");
             Assert.Equal(new[] { "product already exists!" }, Screens.Messages(() => Screens.Click(screen, "buttonAdd")).Select(m => m.Trim()));
             Fill(screen, "Gamma " + tag, "Nova", "ten");
             Assert.Equal(new[] { "invalid value!" }, Screens.Messages(() => Screens.Click(screen, "buttonAdd")).Select(m => m.Trim()));
