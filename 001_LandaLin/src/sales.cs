@@ -98,6 +98,7 @@ namespace LandaLin
             // The add and save buttons inside userControl1 drive this form's add and save logic.
             this.userControl1.buttonADD.Click += new EventHandler(this.buttonADD_Click);
             this.userControl1.buttonSave.Click += new EventHandler(this.buttonSave_Click);
+            this.userControl1.contextMenuRemove.Click += new EventHandler(this.contextMenuRemove_Click);
             this.dateTextBox.Text = this.cheCker.getDateTime();
         }
 
@@ -135,9 +136,8 @@ namespace LandaLin
             }
             else if (this.cheCker.checkDecimal(this.priceTextBox.Text) && this.cheCker.checkDecimal(this.quantityTextBox.Text))
             {
-                // On the no-serial path the returned value goes straight into the final total box,
-                // so totalcount does not run here.
-                this.totalPriceTextBox.Text = this.userControl1.addSalesValuesWithoutIMEI(this.brandComboBox.Text, this.comboBoxProduct_name.Text, decimal.Parse(this.priceTextBox.Text), decimal.Parse(this.quantityTextBox.Text));
+                // As on the serial path, textBoxTotal is written and totalcount follows.
+                this.textBoxTotal.Text = this.userControl1.addSalesValuesWithoutIMEI(this.brandComboBox.Text, this.comboBoxProduct_name.Text, decimal.Parse(this.priceTextBox.Text), decimal.Parse(this.quantityTextBox.Text));
             }
             this.IMEITextBox.Text = "";
             // Paid defaults to the full final total. Its TextChanged handler then sets due to 0.
@@ -158,6 +158,12 @@ namespace LandaLin
             {
                 MessageBox.Show("invalid value!");
             }
+        }
+
+        private void contextMenuRemove_Click(object sender, EventArgs e)
+        {
+            // The control has taken the line off; the totals follow its remaining lines.
+            this.textBoxTotal.Text = this.userControl1.getTotal();
         }
 
         private void comboBoxInvoiceNo_SelectedIndexChanged(object sender, EventArgs e)

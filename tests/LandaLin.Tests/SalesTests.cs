@@ -30,10 +30,15 @@ namespace LandaLin.Tests
             Assert.True(Screens.Get<TextBox>(screen, "IMEITextBox").Enabled);
             Add(screen, "Brand" + tag, products[1], "", "2", "10");
             Assert.False(Screens.Get<TextBox>(screen, "IMEITextBox").Enabled);
-            Assert.Equal("320", Screens.Get<TextBox>(screen, "totalPriceTextBox").Text);
+            Screens.Get<TextBox>(screen, "textBoxDiscount").Text = "20";
+            Assert.Equal("300", Screens.Get<TextBox>(screen, "totalPriceTextBox").Text);
+            // The quantity line is removed again: the totals follow the serial line alone.
+            DataGridView items = Screens.Get<DataGridView>(Screens.Field<CustomControlForItems>(screen, "userControl1"), "dataGridViewItems");
+            items.CurrentCell = items.Rows[1].Cells[0];
+            Screens.Field<CustomControlForItems>(screen, "userControl1").contextMenuRemove.PerformClick();
 
             Screens.Get<ComboBox>(screen, "customerNameComboBox").Text = "Customer " + tag;
-            Screens.Get<TextBox>(screen, "paidTextBox").Text = "300";
+            Screens.Get<TextBox>(screen, "paidTextBox").Text = "260";
             Assert.Equal("20", Screens.Get<TextBox>(screen, "dueTextBox").Text);
             Assert.Equal(new[] { "Data saved!" }, Screens.Messages(() => Screens.Field<CustomControlForItems>(screen, "userControl1").buttonSave.PerformClick()).Select(m => m.Trim()));
 
@@ -41,13 +46,35 @@ namespace LandaLin.Tests
             Screens.Get<TextBox>(screen, "textBoxSearch").Text = "Customer " + tag;
             Screens.Click(screen, "buttonSearch");
             Assert.Equal("Customer " + tag, Screens.Get<TextBox>(screen, "textBoxCustomerName").Text);
-            Assert.Equal("320", Screens.Get<TextBox>(screen, "textBoxInvTotalPrice").Text);
+            Assert.Equal("280", Screens.Get<TextBox>(screen, "textBoxInvTotalPrice").Text);
             CustomControlForItems old = Screens.Field<CustomControlForItems>(screen, "userControl2");
             DataTable lines = (DataTable)Screens.Get<DataGridView>(old, "dataGridViewItems").DataSource;
-            Assert.Equal(new[] { products[1] + " 2", products[0] + " 2" }, lines.Rows.Cast<DataRow>().Select(r => r["product_name"] + " " + r["qty"]).OrderBy(s => s));
+            Assert.Equal(new[] { products[0] + " 2" }, lines.Rows.Cast<DataRow>().Select(r => r["product_name"] + " " + r["qty"]));
             DataTable serials = (DataTable)Screens.Get<DataGridView>(old, "dataGridViewIMEI").DataSource;
             Assert.Equal(new[] { "A" + tag, "B" + tag }, serials.Rows.Cast<DataRow>().Select(r => r["IMEI"].ToString()).OrderBy(s => s));
             Assert.Equal(0, new executables().getProductInfoByIMEInotSold("A" + tag).tableResult.Rows.Count);
+            screen.Close();
+        }
+
+        [Fact]
+        public void SaleTypeListsCustomersOrRetailersAndPickingOneFillsItsDetails()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            new executables().addRetailer("First " + tag, "Lane 1", "0100");
+            new executables().addRetailer("Customer " + tag, "Lane " + tag, "0200");
+            new executables().MakeSale(0, 0, new posLibrary.cheCker().getDateTime(), "Retailer " + tag, "Market", "R" + tag, "0300", true, new DataTable(), new DataTable());
+            sales screen = Screens.Open(new sales());
+            ComboBox customers = Screens.Get<ComboBox>(screen, "customerNameComboBox");
+            Func<string[]> names = () => ((DataTable)customers.DataSource).Rows.Cast<DataRow>().Select(r => r["retailer_name"].ToString()).ToArray();
+            Assert.Contains("Customer " + tag, names());
+            Assert.DoesNotContain("Retailer " + tag, names());
+            Screens.Pick(customers, "Customer " + tag);
+            Assert.Equal("Lane " + tag, Screens.Get<TextBox>(screen, "addressTextBox").Text);
+            Assert.Equal("0200", Screens.Get<TextBox>(screen, "contactNoTextBox").Text);
+
+            Screens.Get<RadioButton>(screen, "retailSaleRadioButton").Checked = true;
+            Assert.Contains("Retailer " + tag, names());
+            Assert.DoesNotContain("Customer " + tag, names());
             screen.Close();
         }
 

@@ -100,7 +100,7 @@ namespace LandaLin.controlls
             this.itemsTable.Rows.Add(product_id, brand, product_name, price, quantity);
         }
 
-        private string getTotal()
+        public string getTotal()
         {
             decimal total = 0;
             foreach (DataRow row in this.itemsTable.Rows)
@@ -149,6 +149,7 @@ namespace LandaLin.controlls
             this.contextMenuStrip1.SuspendLayout();
             base.SuspendLayout();
             this.dataGridViewItems.AllowUserToAddRows = false;
+            this.dataGridViewItems.AllowUserToDeleteRows = false;
             this.dataGridViewItems.ContextMenuStrip = this.contextMenuStrip1;
             this.dataGridViewItems.Location = new Point(3, 0x23);
             this.dataGridViewItems.MultiSelect = false;
@@ -158,6 +159,7 @@ namespace LandaLin.controlls
             this.dataGridViewItems.Size = new Size(0x1a4, 0xd6);
             this.dataGridViewItems.TabIndex = 3;
             this.dataGridViewIMEI.AllowUserToAddRows = false;
+            this.dataGridViewIMEI.AllowUserToDeleteRows = false;
             this.dataGridViewIMEI.Location = new Point(0x1ad, 0x23);
             this.dataGridViewIMEI.Name = "dataGridViewIMEI";
             this.dataGridViewIMEI.ReadOnly = true;
@@ -193,8 +195,6 @@ namespace LandaLin.controlls
             this.textBoxPrint.ReadOnly = true;
             this.textBoxPrint.Size = new Size(0x64, 20);
             this.textBoxPrint.TabIndex = 2;
-            base.AutoScaleDimensions = new SizeF(6f, 13f);
-            base.AutoScaleMode = AutoScaleMode.Font;
             base.Controls.Add(this.dataGridViewItems);
             base.Controls.Add(this.dataGridViewIMEI);
             base.Controls.Add(this.buttonADD);
