@@ -8,6 +8,7 @@ namespace LandaLin
         [STAThread]
         private static void Main()
         {
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message);
             Application.Run(new BaseTemplate());
         }
     }

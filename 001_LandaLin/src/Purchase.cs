@@ -98,7 +98,7 @@ namespace LandaLin
                 decimal quantity = 0;
                 if (this.textBoxSerials.Enabled)
                 {
-                    foreach (string serial in this.textBoxSerials.Text.Split(','))
+                    foreach (string serial in this.textBoxSerials.Text.Split(',', '\r', '\n'))
                     {
                         if (serial.Trim().Length > 0)
                         {
@@ -209,7 +209,9 @@ namespace LandaLin
             this.groupBox1.Controls.Add(this.textBoxPaid);
             this.groupBox1.Controls.Add(this.buttonSave);
             this.groupBox1.Dock = DockStyle.Fill;
+            this.groupBox1.Location = new Point(100, 0x18);
             this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new Size(0x2ac, 0x21a);
             this.groupBox1.TabIndex = 2;
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "Purchase";
@@ -325,6 +327,7 @@ namespace LandaLin
             this.buttonSave.UseVisualStyleBackColor = true;
             this.buttonSave.Click += new EventHandler(this.buttonSave_Click);
             this.dataGridViewProducts.AllowUserToAddRows = false;
+            this.dataGridViewProducts.AllowUserToDeleteRows = false;
             this.dataGridViewProducts.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
             this.dataGridViewProducts.Location = new Point(0x12, 0xba);
             this.dataGridViewProducts.Name = "dataGridViewProducts";
@@ -332,6 +335,7 @@ namespace LandaLin
             this.dataGridViewProducts.Size = new Size(0x1a4, 0x150);
             this.dataGridViewProducts.TabIndex = 13;
             this.dataGridViewSerials.AllowUserToAddRows = false;
+            this.dataGridViewSerials.AllowUserToDeleteRows = false;
             this.dataGridViewSerials.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.dataGridViewSerials.Location = new Point(0x1bc, 0xba);
             this.dataGridViewSerials.Name = "dataGridViewSerials";

@@ -109,7 +109,9 @@ namespace LandaLin
             this.groupBox1.Controls.Add(this.buttonRemove);
             this.groupBox1.Controls.Add(this.dataGridViewStock);
             this.groupBox1.Dock = DockStyle.Fill;
+            this.groupBox1.Location = new Point(100, 0x18);
             this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new Size(0x2ac, 0x21a);
             this.groupBox1.TabIndex = 2;
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "Stock";

@@ -47,7 +47,7 @@ namespace LandaLin.Tests
             Screens.Pick(Screens.Get<ComboBox>(screen, "comboBoxBrand"), "Brand" + tag);
             Screens.Pick(Screens.Get<ComboBox>(screen, "comboBoxModel"), "Tab " + tag);
             Assert.False(Screens.Get<TextBox>(screen, "textBoxQuantity").Enabled);
-            Screens.Get<TextBox>(screen, "textBoxSerials").Text = "T1" + tag + ", T2" + tag;
+            Screens.Get<TextBox>(screen, "textBoxSerials").Text = "T1" + tag + ", T2" + tag + "\r\nT3" + tag;
             Screens.Get<TextBox>(screen, "textBoxUnitPrice").Text = "250";
             Screens.Click(screen, "buttonAdd");
             Screens.Pick(Screens.Get<ComboBox>(screen, "comboBoxModel"), "Case " + tag);
@@ -55,7 +55,7 @@ namespace LandaLin.Tests
             Screens.Get<TextBox>(screen, "textBoxQuantity").Text = "4";
             Screens.Get<TextBox>(screen, "textBoxUnitPrice").Text = "5";
             Screens.Click(screen, "buttonAdd");
-            Assert.Equal("520", Screens.Get<TextBox>(screen, "textBoxTotal").Text);
+            Assert.Equal("770", Screens.Get<TextBox>(screen, "textBoxTotal").Text);
 
             Screens.Get<TextBox>(screen, "textBoxPaid").Text = "half";
             Assert.Equal(new[] { "invalid value!" }, Screens.Messages(() => Screens.Click(screen, "buttonSave")).Select(m => m.Trim()));
@@ -63,11 +63,11 @@ namespace LandaLin.Tests
             Assert.Contains("Purchase saved, id", Screens.Messages(() => Screens.Click(screen, "buttonSave")).Single());
 
             DataTable serials = executables.getDetailProductsFromStock(executables.GetProductIdByBrandAndName("Brand" + tag, "Tab " + tag)).tableResult;
-            Assert.Equal(new[] { "T1" + tag, "T2" + tag }, serials.Rows.Cast<DataRow>().Select(r => r["Serial_No"].ToString()).OrderBy(s => s));
+            Assert.Equal(new[] { "T1" + tag, "T2" + tag, "T3" + tag }, serials.Rows.Cast<DataRow>().Select(r => r["Serial_No"].ToString()).OrderBy(s => s));
             DataTable stock = executables.getProductsFromStock(new posLibrary.cheCker().getDateTime()).tableResult;
             Assert.Equal("4", stock.Rows.Cast<DataRow>().Single(r => r["product_name"].ToString() == "Case " + tag)["Quantity"].ToString());
             Assert.Equal(2, executables.getVendorAccountByName("Supplier " + tag).tableResult.Rows.Count);
-            Assert.Equal("120", executables.getAllBalanceByVendorName("Supplier " + tag).tableResult.Rows[0]["total_due"].ToString());
+            Assert.Equal("370", executables.getAllBalanceByVendorName("Supplier " + tag).tableResult.Rows[0]["total_due"].ToString());
             screen.Close();
         }
     }

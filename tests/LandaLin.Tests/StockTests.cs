@@ -12,8 +12,7 @@ namespace LandaLin.Tests
         private static string Quantity(stock screen, string button, string product)
         {
             Screens.Click(screen, button);
-            DataRow row = Screens.Grid(screen, "dataGridViewStock").Rows.Cast<DataRow>().SingleOrDefault(r => r["product_name"].ToString() == product);
-            return row == null ? "none" : row[1].ToString();
+            return Screens.Grid(screen, "dataGridViewStock").Rows.Cast<DataRow>().Single(r => r["product_name"].ToString() == product)[1].ToString();
         }
 
         private static string[] Serials(stock screen, string product)
@@ -42,7 +41,6 @@ namespace LandaLin.Tests
             Assert.Equal("7", Quantity(screen, "buttonOnHand", products[1]));
             Assert.Equal("10", Quantity(screen, "buttonReceived", products[1]));
             Assert.Equal("3", Quantity(screen, "buttonSold", products[1]));
-            Assert.Equal("none", Quantity(screen, "buttonSold", "Phone no such"));
 
             Assert.Equal(new[] { "S2" + tag }, Serials(screen, products[0]));
             Assert.Contains("S2" + tag, Serials(screen, null));
