@@ -33,9 +33,10 @@ namespace LandaLin.Tests
             Screens.Get<TextBox>(screen, "textBoxDiscount").Text = "20";
             Assert.Equal("300", Screens.Get<TextBox>(screen, "totalPriceTextBox").Text);
             // The quantity line is removed again: the totals follow the serial line alone.
-            DataGridView items = Screens.Get<DataGridView>(Screens.Field<CustomControlForItems>(screen, "userControl1"), "dataGridViewItems");
+            CustomControlForItems control = Screens.Field<CustomControlForItems>(screen, "userControl1");
+            DataGridView items = Screens.Get<DataGridView>(control, "dataGridViewItems");
             items.CurrentCell = items.Rows[1].Cells[0];
-            Screens.Field<CustomControlForItems>(screen, "userControl1").contextMenuRemove.PerformClick();
+            control.contextMenuRemove.PerformClick();
 
             Screens.Get<ComboBox>(screen, "customerNameComboBox").Text = "Customer " + tag;
             Screens.Get<TextBox>(screen, "paidTextBox").Text = "260";
@@ -60,9 +61,10 @@ namespace LandaLin.Tests
         public void SaleTypeListsCustomersOrRetailersAndPickingOneFillsItsDetails()
         {
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
-            new executables().addRetailer("First " + tag, "Lane 1", "0100");
-            new executables().addRetailer("Customer " + tag, "Lane " + tag, "0200");
-            new executables().MakeSale(0, 0, new posLibrary.cheCker().getDateTime(), "Retailer " + tag, "Market", "R" + tag, "0300", true, new DataTable(), new DataTable());
+            executables executables = new executables();
+            executables.addRetailer("First " + tag, "Lane 1", "0100");
+            executables.addRetailer("Customer " + tag, "Lane " + tag, "0200");
+            executables.MakeSale(0, 0, new posLibrary.cheCker().getDateTime(), "Retailer " + tag, "Market", "R" + tag, "0300", true, new DataTable(), new DataTable());
             sales screen = Screens.Open(new sales());
             ComboBox customers = Screens.Get<ComboBox>(screen, "customerNameComboBox");
             Func<string[]> names = () => ((DataTable)customers.DataSource).Rows.Cast<DataRow>().Select(r => r["retailer_name"].ToString()).ToArray();
