@@ -79,16 +79,18 @@ namespace LandaLin
                 // and lands in the catch below.
                 if (this.openFileDialog1.FileName.EndsWith(".sdf"))
                 {
-                    System.IO.FileStream stream = (FileStream)this.openFileDialog1.OpenFile();
-                    byte[] array = new byte[stream.Length];
-                    stream.Read(array, 0, (int)stream.Length);
-                    // The database path is the startup folder with "bin\Debug" removed, so a debug
-                    // run from "C:\App\bin\Debug" uses "C:\App\" before the "\DB\POSSolution.sdf"
-                    // suffix. FileMode.Create replaces the current database file entirely.
-                    System.IO.FileStream stream2 = new System.IO.FileStream(Application.StartupPath.Replace(@"bin\Debug", "") + @"\DB\POSSolution.sdf", System.IO.FileMode.Create);
-                    stream2.Write(array, 0, (int)stream.Length);
-                    stream2.Close();
-                    stream.Close();
+                    using (System.IO.FileStream stream = (FileStream)this.openFileDialog1.OpenFile())
+                    {
+                        byte[] array = new byte[stream.Length];
+                        stream.Read(array, 0, (int)stream.Length);
+                        // The database path is the startup folder with "bin\Debug" removed, so a debug
+                        // run from "C:\App\bin\Debug" uses "C:\App\" before the "\DB\POSSolution.sdf"
+                        // suffix. FileMode.Create replaces the current database file entirely.
+                        using (System.IO.FileStream stream2 = new System.IO.FileStream(Application.StartupPath.Replace(@"bin\Debug", "") + @"\DB\POSSolution.sdf", System.IO.FileMode.Create))
+                        {
+                            stream2.Write(array, 0, (int)stream.Length);
+                        }
+                    }
                     MessageBox.Show("file Restored");
                 }
                 else
@@ -130,13 +132,15 @@ namespace LandaLin
             {
                 // FileMode.Open requires the database file to exist already; if it is missing, the
                 // error is shown in the message box and nothing is written.
-                System.IO.FileStream stream = new System.IO.FileStream(Application.StartupPath.Replace(@"bin\Debug", "") + @"\DB\POSSolution.sdf", System.IO.FileMode.Open);
-                byte[] array = new byte[stream.Length];
-                stream.Read(array, 0, (int)stream.Length);
-                System.IO.FileStream stream2 = (System.IO.FileStream)this.saveFileDialog1.OpenFile();
-                stream2.Write(array, 0, (int)stream.Length);
-                stream2.Close();
-                stream.Close();
+                using (System.IO.FileStream stream = new System.IO.FileStream(Application.StartupPath.Replace(@"bin\Debug", "") + @"\DB\POSSolution.sdf", System.IO.FileMode.Open))
+                {
+                    byte[] array = new byte[stream.Length];
+                    stream.Read(array, 0, (int)stream.Length);
+                    using (System.IO.FileStream stream2 = (System.IO.FileStream)this.saveFileDialog1.OpenFile())
+                    {
+                        stream2.Write(array, 0, (int)stream.Length);
+                    }
+                }
                 MessageBox.Show("backup file saved");
             }
             catch (Exception ex)

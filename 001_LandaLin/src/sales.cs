@@ -76,6 +76,7 @@ namespace LandaLin
         private Label label22;
         private TextBox textBoxDiscount;
         private IContainer components = null;
+        private ErrorProvider errorProvider1 = new ErrorProvider();
         private ProductControl NewControlls;
         private fillups fillups;
 
@@ -117,6 +118,7 @@ namespace LandaLin
             {
                 if (this.cheCker.checkDecimal(this.priceTextBox.Text))
                 {
+                    this.errorProvider1.SetError(this.priceTextBox, "");
                     try
                     {
                         // On the serial path only textBoxTotal is written. Its TextChanged handler
@@ -131,7 +133,7 @@ namespace LandaLin
                 }
                 else
                 {
-                    new ErrorProvider().SetError(this.priceTextBox, "enter valid number");
+                    this.errorProvider1.SetError(this.priceTextBox, "enter valid number");
                 }
             }
             else if (this.cheCker.checkDecimal(this.priceTextBox.Text) && this.cheCker.checkDecimal(this.quantityTextBox.Text))
@@ -813,10 +815,10 @@ namespace LandaLin
         private void makeInvoiceno()
         {
             // The invoice number is the day's ddMMyyyy text followed by a number. That number is a
-            // random value from 1000 to 9999, times the current second, times a random whole
-            // number from 0 to 99. For example, 2500 * 30 * 40 gives 3000000 appended to the date
-            // text.
-            this.labelInvoiceNo.Text = string.Concat(new object[] { DateTime.Now.ToString("ddMMyyyy"), (new Random().Next(0x3e8, 0x2710) * DateTime.Now.Second) * ((int) (new Random().NextDouble() * 100.0)) });
+            // random value from 1000 to 9999, times the current second plus one, times a random
+            // whole number from 1 to 100, so that no factor is 0. For example, 2500 * 30 * 40
+            // gives 3000000 appended to the date text.
+            this.labelInvoiceNo.Text = string.Concat(new object[] { DateTime.Now.ToString("ddMMyyyy"), (new Random().Next(0x3e8, 0x2710) * (DateTime.Now.Second + 1)) * ((int) (new Random().NextDouble() * 100.0) + 1) });
         }
 
         /// <summary>

@@ -44,6 +44,9 @@ namespace LandaLin.Tests
             string backup = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".sdf");
             try
             {
+                // A backup that cannot be written lets go of the database again.
+                Assert.Contains("Error", Screens.Messages(() => FileOk(main, "saveFileDialog1", Path.Combine(backup + ".none", "copy.sdf"))).Single());
+                File.WriteAllBytes(database, saved);
                 Assert.Equal(new[] { "backup file saved" }, Screens.Messages(() => FileOk(main, "saveFileDialog1", backup)).Select(m => m.Trim()));
                 Assert.Equal(saved, File.ReadAllBytes(backup));
 
