@@ -365,6 +365,7 @@ namespace posLibrary
                 dataaccess.purchased_product purchased_product = new dataaccess.purchased_product();
                 dataaccess.imei_list_purchased imei_purchased = new dataaccess.imei_list_purchased();
                 dataaccess.stock s = new dataaccess.stock();
+                List<int> stock_ids = new List<int>();
 
                 purchase.challan_no = challan_no;
                 purchase.date_of_issue = date_of_issue;
@@ -394,6 +395,7 @@ namespace posLibrary
                         s.date_of_issue = date_of_issue;
                         s.quantity = purchased_product.quantity;
                         s.addToStock();
+                        stock_ids.Add(s.stock_id);
                     }
 
                     for (int i = 0; i < IMEIdt.Rows.Count; i++)
@@ -406,9 +408,15 @@ namespace posLibrary
                 catch (Exception)
                 {
                     // Rows are deleted by purchase id, children before the header. This clears
-                    // every line and serial already written for this purchase, and then rethrows
-                    // so the caller sees the failure. The account rows come after the try block,
-                    // so they are never written for a failed purchase.
+                    // every line and serial already written for this purchase, and the stock
+                    // movements by their ids, and then rethrows so the caller sees the failure.
+                    // The account rows come after the try block, so they are never written for a
+                    // failed purchase.
+                    foreach (int stock_id in stock_ids)
+                    {
+                        s.stock_id = stock_id;
+                        s.delete();
+                    }
                     imei_purchased.DleteByPurchaseId();
                     purchased_product.DleteByPurchaseId();
                     // The purchase object never received its own id, because insert returned it to
@@ -1588,9 +1596,10 @@ namespace posLibrary
                     }
                     catch
                     {
-                        // If the sum cannot be read, the new row's balance is 0 instead of the
-                        // insert failing.
-                        balance = 0;
+                        // If the sum cannot be read, the new row is taken out again and the insert
+                        // fails.
+                        deleteLast();
+                        throw;
                     }
                     connector c = new connector();
                     c.cmdExecuter("update ledger set balance = '"+balance+"' where ledger_id = '"+ledger_id+"'");
@@ -1714,9 +1723,16 @@ namespace posLibrary
                 {
                     connector c = new connector();
                     // The quantity is stored as given. A negative value records an outgoing
-                    // movement, as MakeSale does.
-                    c.cmdExecuter("INSERT INTO stock (product_id,date_of_issue,quantity)"
-                         + "VALUES('" + product_id + "','" + MyDate(date_of_issue) + "','" + quantity + "')");
+                    // movement, as MakeSale does. The new row's id is kept.
+                    stock_id = c.cmdExecuterByValue("INSERT INTO stock (product_id,date_of_issue,quantity)"
+                         + "VALUES('" + product_id + "','" + MyDate(date_of_issue) + "','" + quantity + "')", true);
+                }
+
+                internal void delete()
+                {
+                    connector c = new connector();
+                    c.addParameter("@stock_id", stock_id);
+                    c.cmdExecuter("delete from stock where stock_id = @stock_id");
                 }
 
                 /// <summary>
@@ -1988,8 +2004,9 @@ namespace posLibrary
                 {
                     connector c = new connector();
                     // This needs the serial to still be in the sold list in order to find its
-                    // product.
-                    c.cmdExecuter("update sold_product_list set quantity=quantity-1 where sold_product_list.product_id='"+int.Parse(getProductInfoByIMEISold().Rows[0]["product_id"].ToString()) + "'");
+                    // product and the sale it was sold on.
+                    c.addParameter("@IMEI", IMEI);
+                    c.cmdExecuter("update sold_product_list set quantity=quantity-1 where sold_product_list.product_id='"+int.Parse(getProductInfoByIMEISold().Rows[0]["product_id"].ToString()) + "' and sales_id in (select sales_id from IMEI_list_sold where sold_imei=@IMEI)");
                 }
 
                 internal DataSet AllQuery()
@@ -2358,8 +2375,14 @@ namespace posLibrary
                     cmd.CommandText = s;
                     cmd.Connection = connection;
                     conOpener();
-                    cmd.ExecuteNonQuery();
-                    conCloser();
+                    try
+                    {
+                        cmd.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        conCloser();
+                    }
                 }
                 /// <summary>
                 /// List out the first column of a query
@@ -2373,9 +2396,14 @@ namespace posLibrary
                     // A query that matches no row gives a null scalar, which Convert.ToInt32 turns
                     // into 0. Callers use 0 as "not found". When several rows match, only the
                     // first row's value is returned.
-                    int value = Convert.ToInt32(cmd.ExecuteScalar());
-                    conCloser();
-                    return value;
+                    try
+                    {
+                        return Convert.ToInt32(cmd.ExecuteScalar());
+                    }
+                    finally
+                    {
+                        conCloser();
+                    }
                 }
 
                 /// <summary>
@@ -2389,14 +2417,19 @@ namespace posLibrary
                     cmd.CommandText = s;
                     cmd.Connection = connection;
                     conOpener();
-                    cmd.ExecuteNonQuery();
-                    // The parameters of the insert are dropped so that the parameterless identity
-                    // query runs with none attached.
-                    cmd.Parameters.Clear();
-                    cmd.CommandText = "select @@identity";
-                    int value = Convert.ToInt32(cmd.ExecuteScalar());
-                    conCloser();
-                    return value;
+                    try
+                    {
+                        cmd.ExecuteNonQuery();
+                        // The parameters of the insert are dropped so that the parameterless
+                        // identity query runs with none attached.
+                        cmd.Parameters.Clear();
+                        cmd.CommandText = "select @@identity";
+                        return Convert.ToInt32(cmd.ExecuteScalar());
+                    }
+                    finally
+                    {
+                        conCloser();
+                    }
                 }
 
                 public decimal cmdExecuterByValue1(string s)
@@ -2407,9 +2440,14 @@ namespace posLibrary
                     // The scalar comes back as null or DBNull when there are no rows to sum.
                     // Convert.ToDecimal accepts null as 0 but throws on DBNull, and the caller
                     // catches that case.
-                    decimal value = Convert.ToDecimal(cmd.ExecuteScalar());
-                    conCloser();
-                    return value;
+                    try
+                    {
+                        return Convert.ToDecimal(cmd.ExecuteScalar());
+                    }
+                    finally
+                    {
+                        conCloser();
+                    }
                 }
 
                 /// <summary>
@@ -2467,9 +2505,14 @@ namespace posLibrary
                     conOpener();
                     // A bit column comes back as a bool whose text is True or False, and that text
                     // is parsed back. When no product has this id the scalar is null, which is false.
-                    bool value = Convert.ToBoolean(cmd.ExecuteScalar());
-                    conCloser();
-                    return value;
+                    try
+                    {
+                        return Convert.ToBoolean(cmd.ExecuteScalar());
+                    }
+                    finally
+                    {
+                        conCloser();
+                    }
                 }
             }
             #endregion

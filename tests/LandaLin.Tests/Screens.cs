@@ -78,7 +78,7 @@ namespace LandaLin.Tests
         /// The lines and serials of a purchase or sale of Stocked's two products: the serials of
         /// the first at one price, and a quantity of the second at another.
         /// </summary>
-        private static DataTable[] Lines(string tag, decimal phonePrice, decimal cables, decimal cablePrice, string[] serials)
+        public static DataTable[] Lines(string tag, decimal phonePrice, decimal cables, decimal cablePrice, string[] serials)
         {
             executables executables = new executables();
             DataTable lines = new DataTable(), imeis = new DataTable();
